@@ -16,6 +16,40 @@ namespace ScreenOCR
         public string Code { get; set; }
     }
 
+    public class GoogleLanguage
+    {
+        private static List<Language> languages;
+
+        /// <summary>
+        /// The languages that Mode 1 OCR takes as a hint.
+        /// </summary>
+        public static List<Language> GetAll
+        {
+            get
+            {
+                if (languages != null)
+                {
+                    return languages;
+                }
+                languages = new List<Language>()
+                {
+                    new Language(){Name="English",Code="en"},
+                    new Language(){Name="Chinese Simplified",Code="zh"},
+                    new Language(){Name="Chinese Traditional",Code="zh-TW"},
+                    new Language(){Name="Japanese",Code="ja"},
+                    new Language(){Name="Korean",Code="ko"},
+                    new Language(){Name="French",Code="fr"},
+                    new Language(){Name="Spanish",Code="es"},
+                    new Language(){Name="Portuguese",Code="pt"},
+                    new Language(){Name="German",Code="de"},
+                    new Language(){Name="Italian",Code="it"},
+                    new Language(){Name="Russian",Code="ru"}
+                };
+                return languages;
+            }
+        }
+    }
+
    public class BaidLanguage
    {
      

@@ -26,7 +26,7 @@ namespace ScreenOCR.AutoUpdate
 
     internal class updateInformation
     {
-        internal const string downloadsurl = "https://ocr-updates.example/";
+        internal static readonly string downloadsurl = System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"] ?? "https://ocr-updates.example/";
 
         internal const string versionfilename = "update.txt";
 

@@ -3,7 +3,7 @@ using iTextSharp.text.pdf;
 using ScreenOCR.Helper;
 using System;
 using System.IO;
-using Appsettings = ScreenOCR.Helper.Appsettings;
+using Appsettings = ScreenOCR.Appsettings;
 
 namespace ScreenOCR.Extension
 {

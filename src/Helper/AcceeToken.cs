@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace ScreenOCR.Helper
 {
@@ -30,7 +30,7 @@ namespace ScreenOCR.Helper
 
             // The key pair travels in the query string, so any change to OCRAPPKEY or OCRKEY takes
             // effect on the next call.
-            string authHost = "https://openapi.baidu.com/oauth/2.0/token?grant_type=client_credentials&client_id=" + baiduMode.OCRAPPKEY + "&client_secret=" + baiduMode.OCRKEY;
+            string authHost = baiduMode.TOKENURL + "?grant_type=client_credentials&client_id=" + baiduMode.OCRAPPKEY + "&client_secret=" + baiduMode.OCRKEY;
             try
             {
                 HttpWebRequest upload = WebRequest.Create(authHost) as HttpWebRequest;

@@ -1,0 +1,6 @@
+namespace ScreenOCR.Extension
+{
+    internal class ExtensionBootstrap
+    {
+    }
+}

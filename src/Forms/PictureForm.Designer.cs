@@ -1,0 +1,126 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ScreenOCR.Forms
+{
+    partial class PictureForm
+    {
+        private Telerik.WinControls.UI.RadButton button1;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.tabControl1 = new TabControl();
+            this.tabPage1 = new TabPage();
+            this.pictureBox1 = new PictureBox();
+            this.radButton1 = new Telerik.WinControls.UI.RadButton();
+            this.userControl11 = new UserControl1();
+            this.tabPage3 = new TabPage();
+            this.panel1 = new Panel();
+            this.radLabel1 = new Telerik.WinControls.UI.RadLabel();
+            this.userControl12 = new UserControl1();
+            this.tabPage2 = new TabPage();
+            this.textBox = new Telerik.WinControls.UI.RadTextBox();
+            this.radButton2 = new Telerik.WinControls.UI.RadButton();
+            this.btnTranslate = new Telerik.WinControls.UI.RadButton();
+            this.button1 = new Telerik.WinControls.UI.RadButton();
+            this.labelCopy = new Label();
+            this.imageList1 = new ImageList(this.components);
+            this.office2013LightTheme1 = new Telerik.WinControls.Themes.Office2013LightTheme();
+            this.roundRectShape1 = new Telerik.WinControls.RoundRectShape();
+            this.tabControl1.SuspendLayout();
+            this.SuspendLayout();
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage3);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Dock = DockStyle.Fill;
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.tabPage1.Controls.Add(this.userControl11);
+            this.tabPage1.Controls.Add(this.pictureBox1);
+            this.tabPage1.Controls.Add(this.radButton1);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Text = "Screenshot";
+            this.pictureBox1.Location = new Point(6, 6);
+            this.pictureBox1.Size = new Size(400, 270);
+            this.pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
+            this.pictureBox1.Name = "pictureBox1";
+            this.radButton1.Location = new Point(6, 282);
+            this.radButton1.Size = new Size(400, 30);
+            this.radButton1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.radButton1.Name = "radButton1";
+            this.radButton1.Text = "OCR";
+            this.radButton1.Click += new System.EventHandler(this.radButton1_Click);
+            this.userControl11.Name = "userControl11";
+            this.tabPage3.Controls.Add(this.userControl12);
+            this.tabPage3.Controls.Add(this.panel1);
+            this.tabPage3.Controls.Add(this.radLabel1);
+            this.tabPage3.Name = "tabPage3";
+            this.tabPage3.Text = "Image";
+            this.panel1.AllowDrop = true;
+            this.panel1.BackgroundImageLayout = ImageLayout.Zoom;
+            this.panel1.Location = new Point(6, 6);
+            this.panel1.Size = new Size(400, 270);
+            this.panel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.panel1.Name = "panel1";
+            this.panel1.DragDrop += new DragEventHandler(this.panel1_DragDrop);
+            this.panel1.DragEnter += new DragEventHandler(this.panel1_DragEnter);
+            this.panel1.DragLeave += new System.EventHandler(this.panel1_DragLeave);
+            this.radLabel1.AutoSize = false;
+            this.radLabel1.Location = new Point(6, 282);
+            this.radLabel1.Size = new Size(400, 30);
+            this.radLabel1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.radLabel1.TextAlignment = ContentAlignment.MiddleCenter;
+            this.radLabel1.Name = "radLabel1";
+            this.userControl12.Name = "userControl12";
+            this.tabPage2.Controls.Add(this.textBox);
+            this.tabPage2.Controls.Add(this.radButton2);
+            this.tabPage2.Controls.Add(this.btnTranslate);
+            this.tabPage2.Controls.Add(this.button1);
+            this.tabPage2.Controls.Add(this.labelCopy);
+            this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Text = "Copy text";
+            this.textBox.Multiline = true;
+            this.textBox.ScrollBars = ScrollBars.Vertical;
+            this.textBox.Location = new Point(6, 6);
+            this.textBox.Size = new Size(400, 270);
+            this.textBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.textBox.Name = "textBox";
+            this.radButton2.Location = new Point(6, 282);
+            this.radButton2.Size = new Size(90, 30);
+            this.radButton2.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.radButton2.Name = "radButton2";
+            this.radButton2.Text = "Copy";
+            this.radButton2.Click += new System.EventHandler(this.radButton2_Click);
+            this.btnTranslate.Location = new Point(102, 282);
+            this.btnTranslate.Size = new Size(90, 30);
+            this.btnTranslate.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.btnTranslate.Name = "btnTranslate";
+            this.btnTranslate.Text = "Translate";
+            this.btnTranslate.Click += new System.EventHandler(this.btnTranslate_Click);
+            this.button1.Location = new Point(198, 282);
+            this.button1.Size = new Size(90, 30);
+            this.button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.button1.Name = "button1";
+            this.button1.Text = "Table";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.labelCopy.AutoSize = true;
+            this.labelCopy.Location = new Point(300, 290);
+            this.labelCopy.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.labelCopy.Name = "labelCopy";
+            this.labelCopy.Text = "Copied";
+            this.labelCopy.Visible = false;
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(420, 346);
+            this.Controls.Add(this.tabControl1);
+            this.Name = "PictureForm";
+            this.StartPosition = FormStartPosition.Manual;
+            this.Text = "ScreenOCR";
+            this.FormClosed += new FormClosedEventHandler(this.PictureForm_FormClosed);
+            this.Load += new System.EventHandler(this.PictureForm_Load);
+            this.tabControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}

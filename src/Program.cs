@@ -1,0 +1,20 @@
+using ScreenOCR.Helper;
+using System;
+using System.Windows.Forms;
+
+namespace ScreenOCR
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            DavMate.InitiateDavMate();
+            DavMate.InitiateDevMateUpdate();
+            DavMate.InitiateDevLog();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ScreenOCR.Tests
+{
+    /// <summary>
+    /// One STA thread runs the message loop for every test; tests hand work to it.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly Control host;
+
+        static Ui()
+        {
+            var ready = new ManualResetEventSlim();
+            Control created = null;
+            var thread = new Thread(() =>
+            {
+                created = new Control();
+                created.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            host = created;
+        }
+
+        public static T Do<T>(Func<T> work) => (T)host.Invoke(work);
+
+        public static void Do(Action work) => host.Invoke(work);
+
+        /// <summary>Posts work that may block the UI thread, such as a modal dialog.</summary>
+        public static void Post(Action work) => host.BeginInvoke(work);
+
+        public static void WaitFor(Func<bool> condition, int seconds = 60)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!Do(condition))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>Waits for a message box, closes it and returns its text.</summary>
+        public static string CloseMessageBox()
+        {
+            Form box = null;
+            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+            return Do(() =>
+            {
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+                return text;
+            });
+        }
+
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        public static void Call(object owner, string name, params object[] args) =>
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+    }
+}
