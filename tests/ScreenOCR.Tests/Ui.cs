@@ -16,12 +16,27 @@ namespace ScreenOCR.Tests
     {
         private static readonly Control host;
 
+        private static Exception uiError;
+
+        /// <summary>
+        /// Runs nothing: executing this assembly makes it the entry assembly, as the program's
+        /// exe is, which Installer needs.
+        /// </summary>
+        public static void Main()
+        {
+        }
+
         static Ui()
         {
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(Ui).Assembly.Location);
+            }
             var ready = new ManualResetEventSlim();
             Control created = null;
             var thread = new Thread(() =>
             {
+                Application.ThreadException += (sender, e) => uiError = e.Exception;
                 created = new Control();
                 created.CreateControl();
                 ready.Set();
@@ -45,6 +60,7 @@ namespace ScreenOCR.Tests
             var end = DateTime.Now.AddSeconds(seconds);
             while (!Do(condition))
             {
+                Assert.Null(uiError);
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(100);
             }
