@@ -1,5 +1,5 @@
 #!/bin/bash
-# The test command: installs what is missing, starts Xvfb and the stand-in service, runs the tests.
+# The test command: installs what is missing, starts Xvfb and runs the tests, which start the stand-in service.
 set -e
 cd "$(dirname "$0")/.."
 pkgs="mono-complete libgdiplus xvfb xauth tesseract-ocr tesseract-ocr-eng apertium apertium-eng-spa"
@@ -11,8 +11,7 @@ if [ -z "$DISPLAY" ]; then
   Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
   export DISPLAY=:91
 fi
-python3 stubs/ocr_service.py src/App.config >/tmp/screenocr-service.log 2>&1 & service=$!
-trap 'kill $service $xvfb 2>/dev/null' EXIT
+trap "kill $xvfb 2>/dev/null" EXIT
 # The tests keep settings, licence and trial files in a fresh home of their own.
 export NUGET_PACKAGES="${NUGET_PACKAGES:-$HOME/.nuget/packages}" DOTNET_CLI_HOME="$HOME"
 export HOME=$(mktemp -d) MONO_IOMAP=all

@@ -48,6 +48,16 @@ namespace ScreenOCR.Tests
             host = created;
         }
 
+        private static MainForm main;
+
+        /// <summary>The program's MainForm, started as Program starts it.</summary>
+        public static MainForm MainForm => main ?? (main = Do(() =>
+        {
+            var form = new MainForm();
+            form.Show();
+            return form;
+        }));
+
         public static T Do<T>(Func<T> work) => (T)host.Invoke(work);
 
         public static void Do(Action work) => host.Invoke(work);
