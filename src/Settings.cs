@@ -12,6 +12,19 @@ namespace ScreenOCR
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+        /// <summary>
+        /// Mono writes a setting that still has its default as an empty value, so each one is set
+        /// again first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool AutomaticOCR { get => (bool)this[nameof(AutomaticOCR)]; set => this[nameof(AutomaticOCR)] = value; }
 

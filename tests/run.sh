@@ -8,8 +8,9 @@ if ! dpkg -s $pkgs >/dev/null 2>&1; then
 fi
 dotnet build tests/ScreenOCR.Tests -v q -nologo
 if [ -z "$DISPLAY" ]; then
-  Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
-  export DISPLAY=:91
+  n=91; while [ -e /tmp/.X11-unix/X$n ]; do n=$((n+1)); done
+  Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
+  export DISPLAY=:$n
 fi
 trap "kill $xvfb 2>/dev/null" EXIT
 # The tests keep settings, licence and trial files in a fresh home of their own.

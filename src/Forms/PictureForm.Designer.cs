@@ -34,12 +34,14 @@ namespace ScreenOCR.Forms
             this.tabControl1.Controls.Add(this.tabPage3);
             this.tabControl1.Controls.Add(this.tabPage2);
             this.tabControl1.Dock = DockStyle.Fill;
+            this.tabControl1.Size = new Size(420, 346);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             this.tabPage1.Controls.Add(this.userControl11);
             this.tabPage1.Controls.Add(this.pictureBox1);
             this.tabPage1.Controls.Add(this.radButton1);
             this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Size = new Size(412, 320);
             this.tabPage1.Text = "Screenshot";
             this.pictureBox1.Location = new Point(6, 6);
             this.pictureBox1.Size = new Size(400, 270);
@@ -57,6 +59,7 @@ namespace ScreenOCR.Forms
             this.tabPage3.Controls.Add(this.panel1);
             this.tabPage3.Controls.Add(this.radLabel1);
             this.tabPage3.Name = "tabPage3";
+            this.tabPage3.Size = new Size(412, 320);
             this.tabPage3.Text = "Image";
             this.panel1.AllowDrop = true;
             this.panel1.BackgroundImageLayout = ImageLayout.Zoom;
@@ -80,6 +83,7 @@ namespace ScreenOCR.Forms
             this.tabPage2.Controls.Add(this.button1);
             this.tabPage2.Controls.Add(this.labelCopy);
             this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Size = new Size(412, 320);
             this.tabPage2.Text = "Copy text";
             this.textBox.Multiline = true;
             this.textBox.ScrollBars = ScrollBars.Vertical;

@@ -16,13 +16,11 @@ namespace ScreenOCR.Tests
         public void PictureForm_shows_its_texts_in_the_interface_language()
         {
             Settings.Default.InterfaceLanguageIndex = 4;
+            var form = Ui.Open(new Bitmap(40, 20), 0);
             var tabs = Ui.Do(() =>
             {
-                var form = new PictureForm(new Bitmap(40, 20), 0);
-                form.Show();
                 var control = Ui.Field<TabControl>(form, "tabControl1");
                 var texts = control.TabPages[0].Text + "|" + control.TabPages[1].Text + "|" + control.TabPages[2].Text;
-                Settings.Default.NoPopUp = true;
                 form.Close();
                 return texts;
             });

@@ -44,13 +44,6 @@ namespace ScreenOCR.Tests
             return image;
         }
 
-        private static PictureForm Open(Bitmap capture, int functionNum) => Ui.Do(() =>
-        {
-            var form = new PictureForm(capture, functionNum) { Owner = Ui.MainForm };
-            form.Show();
-            return form;
-        });
-
         private static void Click(PictureForm form, string button) => Ui.Post(() => Ui.Field<RadButton>(form, button).PerformClick());
 
         private static string Result(PictureForm form)
@@ -67,7 +60,7 @@ namespace ScreenOCR.Tests
         [Fact]
         public void Screenshot_OCR_in_mode_1_copies_the_text_and_counts_the_run()
         {
-            var form = Open(TextImage("Hello World"), 0);
+            var form = Ui.Open(TextImage("Hello World"), 0);
             Click(form, "radButton1");
             Assert.Equal("Hello World", Result(form).Trim());
             Ui.WaitFor(() => Ui.Field<Label>(form, "labelCopy").Visible);
@@ -81,7 +74,7 @@ namespace ScreenOCR.Tests
         public void Screenshot_OCR_in_mode_2_fetches_the_token_once()
         {
             Settings.Default.OCRMode = "1";
-            var form = Open(TextImage("Hello World"), 0);
+            var form = Ui.Open(TextImage("Hello World"), 0);
             Click(form, "radButton1");
             Assert.Equal("Hello World", Result(form));
             Ui.WaitFor(() => TrialCount() == 1);
@@ -101,7 +94,7 @@ namespace ScreenOCR.Tests
         public void Automatic_OCR_runs_when_the_capture_opens()
         {
             Settings.Default.AutomaticOCR = true;
-            Assert.Equal("Hello World", Result(Open(TextImage("Hello World"), 0)).Trim());
+            Assert.Equal("Hello World", Result(Ui.Open(TextImage("Hello World"), 0)).Trim());
         }
 
         [Fact]
@@ -111,7 +104,7 @@ namespace ScreenOCR.Tests
             string image = Path.Combine(folder, "text.png"), text = Path.Combine(folder, "text.txt");
             TextImage("Hello World").Save(image, ImageFormat.Png);
             File.WriteAllText(text, "Hello World");
-            var form = Open(null, 1);
+            var form = Ui.Open(null, 1);
             Assert.Equal(Ui.Field<TabPage>(form, "tabPage3"), Ui.Do(() => Ui.Field<TabControl>(form, "tabControl1").SelectedTab));
             Drop(form, image, text);
             Assert.Equal(UploadImageError.tipContent(), Ui.CloseMessageBox());
@@ -132,7 +125,7 @@ namespace ScreenOCR.Tests
         public void Copy_translate_and_table_work_on_the_result()
         {
             Settings.Default.TranslateLanguage = "spa";
-            var form = Open(TextImage("Hello"), 1);
+            var form = Ui.Open(TextImage("Hello"), 1);
             Ui.Do(() =>
             {
                 Appsettings.TransLanValue = "spa";
@@ -157,7 +150,7 @@ namespace ScreenOCR.Tests
         public void Without_the_service_mode_1_shows_the_error_and_mode_2_logs_it()
         {
             Service.Stop();
-            var form = Open(TextImage("Hello"), 0);
+            var form = Ui.Open(TextImage("Hello"), 0);
             Click(form, "radButton1");
             Assert.Equal("ERROR: " + RequestFailed.tipContent(), Ui.CloseMessageBox());
 

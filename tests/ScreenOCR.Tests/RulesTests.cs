@@ -2,6 +2,7 @@ using iTextSharp.text.pdf;
 using ScreenOCR.Extension;
 using ScreenOCR.Forms;
 using ScreenOCR.Helper;
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -23,7 +24,7 @@ namespace ScreenOCR.Tests
             }
             Assert.False(CoolOCR.GetTc());
             Settings.Default.Status = false;
-            var form = Ui.Do(() => { var f = new PictureForm(new Bitmap(40, 20), 0); f.Show(); return f; });
+            var form = Ui.Open(new Bitmap(40, 20), 0);
             Ui.Post(() => Ui.Field<RadButton>(form, "radButton1").PerformClick());
             Assert.Equal(Nofity_NoTrail.tipContent(), Ui.CloseMessageBox());
             Assert.True(Ui.Do(() => Ui.Field<RadButton>(form, "radButton1").Enabled));
@@ -52,6 +53,22 @@ namespace ScreenOCR.Tests
             File.Delete(path);
             WriteSubscription.GetUsrInfo();
             Assert.False(WriteSubscription.usrInfoExist);
+        }
+
+        [Fact]
+        public void Settings_that_keep_their_defaults_survive_a_save()
+        {
+            foreach (var file in Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).GetFiles("user.config", SearchOption.AllDirectories))
+            {
+                file.Delete();
+            }
+            new Settings { Status = false }.Save();
+            var saved = new Settings();
+            Assert.Equal("0", saved.OCRMode);
+            Assert.Equal("en", saved.ReconLanguage);
+            Assert.Equal(ImageFormat.Png, saved.SaveFormat);
+            Assert.Equal(Settings.Default.CaptureAreaHotkey, saved.CaptureAreaHotkey);
+            Assert.Equal(3, saved.FormCloseNotify);
         }
 
         [Fact]

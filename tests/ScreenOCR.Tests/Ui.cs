@@ -1,4 +1,6 @@
+using ScreenOCR.Forms;
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -58,6 +60,14 @@ namespace ScreenOCR.Tests
             return form;
         }));
 
+        /// <summary>Opens a PictureForm as MainForm does.</summary>
+        public static PictureForm Open(Bitmap capture, int functionNum) => Do(() =>
+        {
+            var form = new PictureForm(capture, functionNum) { Owner = MainForm };
+            form.Show();
+            return form;
+        });
+
         public static T Do<T>(Func<T> work) => (T)host.Invoke(work);
 
         public static void Do(Action work) => host.Invoke(work);
@@ -70,7 +80,9 @@ namespace ScreenOCR.Tests
             var end = DateTime.Now.AddSeconds(seconds);
             while (!Do(condition))
             {
-                Assert.Null(uiError);
+                Exception error = uiError;
+                uiError = null;
+                Assert.Null(error);
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(100);
             }
