@@ -53,7 +53,7 @@ namespace ScreenOCR
                 AppHelper.ProductID = WriteSubscription.productID;
                 if (!NetworkInterface.GetIsNetworkAvailable())
                 {
-                    ShowTip(NoNetwork.tipShowMilliseconds, NoNetwork.tipTitle, NoNetwork.tipContent(), NoNetwork.tipType);
+                    notifyIcon.ShowBalloonTip(NoNetwork.tipShowMilliseconds, NoNetwork.tipTitle, NoNetwork.tipContent(), NoNetwork.tipType);
                 }
                 else
                 {
@@ -67,7 +67,7 @@ namespace ScreenOCR
             Settings.Default.Save();
             if (!Settings.Default.NoPopUp)
             {
-                ShowTip(Nofity_Begin.tipShowMilliseconds, Nofity_Begin.tipTitle, Nofity_Begin.tipContent(), Nofity_Begin.tipType);
+                notifyIcon.ShowBalloonTip(Nofity_Begin.tipShowMilliseconds, Nofity_Begin.tipTitle, Nofity_Begin.tipContent(), Nofity_Begin.tipType);
             }
             if (AutoUpdated.CheckForUpdate())
             {
@@ -117,14 +117,6 @@ namespace ScreenOCR
             }
         }
 
-        private void ShowTip(int milliseconds, string title, string text, ToolTipIcon icon)
-        {
-            notifyIcon.BalloonTipTitle = title;
-            notifyIcon.BalloonTipText = text;
-            notifyIcon.BalloonTipIcon = icon;
-            notifyIcon.ShowBalloonTip(milliseconds);
-        }
-
         private void CaptureArea()
         {
             CaptureForm captureForm = new CaptureForm();
@@ -140,7 +132,7 @@ namespace ScreenOCR
         {
             if (capture == null)
             {
-                ShowTip(ScreenInvalid.tipShowMilliseconds, ScreenInvalid.tipTitle, ScreenInvalid.tipContent(), ScreenInvalid.tipType);
+                notifyIcon.ShowBalloonTip(ScreenInvalid.tipShowMilliseconds, ScreenInvalid.tipTitle, ScreenInvalid.tipContent(), ScreenInvalid.tipType);
                 return;
             }
             Appsettings.imageWidth = capture.Width;
@@ -149,7 +141,7 @@ namespace ScreenOCR
             if (Settings.Default.SaveImage)
             {
                 ImageFormat format = Settings.Default.SaveFormat;
-                capture.Save(Settings.Default.SaveDirectory + "\\" + DateTime.Now.ToFileTime() + "." + format.ToString().ToLower(), format);
+                capture.Save(Path.Combine(Settings.Default.SaveDirectory, DateTime.Now.ToFileTime() + "." + format.ToString().ToLower()), format);
             }
             if (Settings.Default.SavePDF)
             {
@@ -187,9 +179,18 @@ namespace ScreenOCR
 
         private void menuExit_Click(object sender, EventArgs e)
         {
-            hotkeyBinder.Dispose();
             notifyIcon.Visible = false;
             Application.Exit();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                hotkeyBinder.Dispose();
+                notifyIcon.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -2,7 +2,7 @@
 # The test command: installs what is missing, starts Xvfb and runs the tests, which start the stand-in service.
 set -e
 cd "$(dirname "$0")/.."
-pkgs="mono-complete libgdiplus xvfb xauth tesseract-ocr tesseract-ocr-eng apertium apertium-eng-spa"
+pkgs="mono-complete libgdiplus xvfb xauth xdotool tesseract-ocr tesseract-ocr-eng apertium apertium-eng-spa"
 if ! dpkg -s $pkgs >/dev/null 2>&1; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $pkgs
 fi

@@ -53,12 +53,48 @@ namespace ScreenOCR.Tests
         private static MainForm main;
 
         /// <summary>The program's MainForm, started as Program starts it.</summary>
-        public static MainForm MainForm => main ?? (main = Do(() =>
+        public static MainForm MainForm
         {
-            var form = new MainForm();
-            form.Show();
+            get
+            {
+                if (main == null)
+                {
+                    Restart();
+                    WaitFor(() => main != null);
+                }
+                return main;
+            }
+        }
+
+        /// <summary>Closes the running MainForm and starts a new one, as Program does.</summary>
+        public static void Restart()
+        {
+            Do(() => main?.Dispose());
+            main = null;
+            Post(() =>
+            {
+                var form = new MainForm();
+                form.Show();
+                main = form;
+            });
+        }
+
+        /// <summary>Waits for a balloon of the notification icon with this text, then closes all.</summary>
+        public static void Balloon(string text)
+        {
+            WaitFor(() => Balloons().Any(balloon => balloon.Text == text));
+            Do(() => Balloons().ForEach(balloon => balloon.Close()));
+        }
+
+        private static System.Collections.Generic.List<Form> Balloons() =>
+            Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "BalloonWindow").ToList();
+
+        public static T Open<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault()) != null);
             return form;
-        }));
+        }
 
         /// <summary>Opens a PictureForm as MainForm does.</summary>
         public static PictureForm Open(Bitmap capture, int functionNum) => Do(() =>
