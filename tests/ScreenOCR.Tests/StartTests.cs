@@ -120,7 +120,8 @@ namespace ScreenOCR.Tests
                 Ui.Field<HotkeyTextBox>(preferences, "hotkeyTextBoxCaptureArea").Hotkey = new Hotkey(Modifiers.Control | Modifiers.Alt, Keys.S);
                 preferences.Close();
             });
-            Ui.WaitFor(() => Ui.Field<ToolStripMenuItem>(Ui.MainForm, "menuExit").Text == "Beenden");
+            var menuExit = Ui.Field<ToolStripMenuItem>(Ui.MainForm, "menuExit");
+            Ui.WaitFor(() => menuExit.Text == "Beenden");
             Xdotool("ctrl+alt+s");
             Ui.Open<CaptureForm>();
         }
@@ -166,7 +167,7 @@ namespace ScreenOCR.Tests
             Assert.Equal(LangHelper.FindNewVersion(0), Ui.CloseMessageBox());
             url.SetValue(null, address);
             listener.Stop();
-            Ui.WaitFor(() => Ui.MainForm != null);
+            Assert.NotNull(Ui.MainForm);
         }
 
         [Fact]

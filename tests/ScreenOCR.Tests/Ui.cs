@@ -51,17 +51,18 @@ namespace ScreenOCR.Tests
         }
 
         private static MainForm main;
+        private static bool started;
 
         /// <summary>The program's MainForm, started as Program starts it.</summary>
         public static MainForm MainForm
         {
             get
             {
-                if (main == null)
+                if (!started)
                 {
                     Restart();
-                    WaitFor(() => main != null);
                 }
+                WaitFor(() => main != null);
                 return main;
             }
         }
@@ -71,6 +72,7 @@ namespace ScreenOCR.Tests
         {
             Do(() => main?.Dispose());
             main = null;
+            started = true;
             Post(() =>
             {
                 var form = new MainForm();
@@ -97,12 +99,16 @@ namespace ScreenOCR.Tests
         }
 
         /// <summary>Opens a PictureForm as MainForm does.</summary>
-        public static PictureForm Open(Bitmap capture, int functionNum) => Do(() =>
+        public static PictureForm Open(Bitmap capture, int functionNum)
         {
-            var form = new PictureForm(capture, functionNum) { Owner = MainForm };
-            form.Show();
-            return form;
-        });
+            var owner = MainForm;
+            return Do(() =>
+            {
+                var form = new PictureForm(capture, functionNum) { Owner = owner };
+                form.Show();
+                return form;
+            });
+        }
 
         public static T Do<T>(Func<T> work) => (T)host.Invoke(work);
 
