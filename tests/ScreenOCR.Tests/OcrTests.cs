@@ -122,7 +122,7 @@ namespace ScreenOCR.Tests
         }
 
         [Fact]
-        public void Copy_translate_and_table_work_on_the_result()
+        public void Copy_and_translate_work_on_the_result()
         {
             Settings.Default.TranslateLanguage = "spa";
             var form = Ui.Open(TextImage("Hello"), 1);
@@ -137,8 +137,17 @@ namespace ScreenOCR.Tests
             Click(form, "btnTranslate");
             Ui.WaitFor(() => Ui.Field<Label>(form, "labelCopy").Text == "Translated!");
             Assert.Contains("perro", Ui.Do(() => Ui.Field<RadTextBox>(form, "textBox").Text));
+        }
 
-            Ui.Do(() => Ui.Field<RadTextBox>(form, "textBox").Text = "a\r\nb\r\nc");
+        [Fact]
+        public void The_table_shows_a_row_for_each_line()
+        {
+            var form = Ui.Open(null, 1);
+            Ui.Do(() =>
+            {
+                Ui.Field<TabControl>(form, "tabControl1").SelectedTab = Ui.Field<TabPage>(form, "tabPage2");
+                Ui.Field<RadTextBox>(form, "textBox").Text = "a\r\nb\r\nc";
+            });
             Click(form, "button1");
             Forms.DataGridView table = null;
             Ui.WaitFor(() => (table = Application.OpenForms.OfType<Forms.DataGridView>().FirstOrDefault()) != null);
