@@ -101,12 +101,16 @@ namespace ScreenOCR.Tests
         }
 
         [Fact]
-        public void A_click_without_a_drag_is_an_invalid_screenshot()
+        public void A_click_without_a_drag_is_an_invalid_screenshot_and_Esc_cancels()
         {
             Menu("menuCapture");
             Drag(50, 50, 50, 50);
             Ui.Balloon(ScreenInvalid.tipContent());
-            Assert.Empty(Application.OpenForms.OfType<PictureForm>());
+            Menu("menuCapture");
+            var overlay = Ui.Open<CaptureForm>();
+            Ui.Do(() => Ui.Call(overlay, "OnKeyDown", new KeyEventArgs(Keys.Escape)));
+            Ui.WaitFor(() => !Application.OpenForms.OfType<CaptureForm>().Any());
+            Assert.Empty(Ui.Do(() => Application.OpenForms.OfType<PictureForm>().ToList()));
         }
 
         [Fact]
