@@ -93,9 +93,6 @@ namespace Shortcut
         IntPtr display, root;
         Thread poller;
         volatile bool stopping;
-        bool failed;
-
-        public bool IsHotkeyAlreadyBound(Hotkey hotkey) { lock (gate) return bound.ContainsKey(hotkey); }
 
         public void Bind(Hotkey hotkey, Action callback)
         {
@@ -114,7 +111,7 @@ namespace Shortcut
                 var b = new Binding { Code = KeyCode(hotkey.Key), Mask = Mask(hotkey.Modifier), Callback = callback, Context = SynchronizationContext.Current };
                 if (b.Code == 0) throw new NotSupportedException($"No X key for {hotkey.Key}.");
                 // A grab another client holds gives BadAccess: catch it instead of Xlib's exit.
-                failed = false;
+                bool failed = false;
                 ErrorHandler onError = (d, e) => { failed = true; return 0; };
                 var previous = XSetErrorHandler(onError);
                 Grab(b, true);

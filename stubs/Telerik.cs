@@ -14,19 +14,11 @@ namespace Telerik.WinControls.UI
     public class StateChangedEventArgs : EventArgs { }
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
 
+    public class RadTextBox : TextBox { }
+
+    public class RadButton : Button { }
+
     // ThemeName and BeginInit/EndInit are accepted and do nothing.
-    public class RadTextBox : TextBox, ISupportInitialize
-    {
-        public string ThemeName { get; set; }
-        public void BeginInit() { } public void EndInit() { }
-    }
-
-    public class RadButton : Button, ISupportInitialize
-    {
-        public string ThemeName { get; set; }
-        public void BeginInit() { } public void EndInit() { }
-    }
-
     public class RadLabel : Label, ISupportInitialize
     {
         public RadLabel() { AutoSize = true; }

@@ -117,9 +117,9 @@ namespace ScreenOCR.Tests
         /// <summary>Posts work that may block the UI thread, such as a modal dialog.</summary>
         public static void Post(Action work) => host.BeginInvoke(work);
 
-        public static void WaitFor(Func<bool> condition, int seconds = 60)
+        public static void WaitFor(Func<bool> condition)
         {
-            var end = DateTime.Now.AddSeconds(seconds);
+            var end = DateTime.Now.AddSeconds(60);
             while (!Do(condition))
             {
                 Exception error = uiError;
@@ -137,7 +137,7 @@ namespace ScreenOCR.Tests
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
             return Do(() =>
             {
-                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                string text = Field<string>(box, "msgbox_text");
                 box.Close();
                 return text;
             });
