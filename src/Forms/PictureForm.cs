@@ -258,9 +258,11 @@ namespace ScreenOCR.Forms
             }
             OCRTransfer og = new OCRTransfer();
             og.GetText(imageBase64, Appsettings.GoogleLanguageValue?.ToString() ?? "", Appsettings.ScreenString);
-            // On error, UpdataUIStatus and CoolOCR.saveTc are both skipped.
+            // On error, UpdataUIStatus and CoolOCR.saveTc are both skipped; the loader and button
+            // are put back.
             if (!string.IsNullOrEmpty(og.Error))
             {
+                this.BeginInvoke((Action)delegate () { userControl11.HideLoad(); radButton1.Enabled = true; });
                 MessageBox.Show($"ERROR: {og.Error}");
                 return;
             }
@@ -398,12 +400,13 @@ namespace ScreenOCR.Forms
         internal void startBaiImageOCR()
         {
             // img is set before GetByData, because GetByData encodes the img field.
-            img = Image.FromFile(uploadImagePath);
+            Image upload = img = Image.FromFile(uploadImagePath);
             if (img == null)
             {
                 return;
             }
             GetByData();
+            upload.Dispose();
             OCRTransfer og = new OCRTransfer();
             og.GetBaiduOCRText(byData, baiduMode);
             UpdataUIStatus(og.TextResult);
@@ -419,8 +422,10 @@ namespace ScreenOCR.Forms
             OCRTransfer og = new OCRTransfer();
             // The dropped file is encoded here on the worker thread, not on the UI thread.
             og.GetText(Appsettings.base64Code(img_Upload), Appsettings.GoogleLanguageValue?.ToString() ?? "", Appsettings.ScreenString);
+            img_Upload.Dispose();
             if (!string.IsNullOrEmpty(og.Error))
             {
+                this.BeginInvoke((Action)delegate () { userControl12.HideLoad(); });
                 MessageBox.Show($"ERROR: {og.Error}");
                 return;
             }
@@ -436,7 +441,7 @@ namespace ScreenOCR.Forms
             {
                 // Only the first two bytes are read. A file shorter than two bytes makes ReadByte
                 // throw, and the catch below returns false. Open or read errors also return false.
-                FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                using FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 BinaryReader read = new BinaryReader(file);
                 byte[] buffer = new byte[2];
                 string str = "";
@@ -482,13 +487,17 @@ namespace ScreenOCR.Forms
                 var translatedResult = "";
                 try
                 {
-                    // If the request or parsing fails, the message is shown and translatedResult
-                    // stays empty. Only line breaks are then appended below.
+                    // If the request or parsing fails, the message is shown, the buttons come back
+                    // and nothing is appended.
                     translatedResult = await ProcessBaiDuTranslate(textBox.Text);
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    radButton2.Enabled = true;
+                    btnTranslate.Enabled = true;
+                    labelCopy.Hide();
+                    return;
                 }
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(translatedResult);
@@ -522,7 +531,7 @@ namespace ScreenOCR.Forms
             str2 = utf8.GetString(byte1);
             str2 = GetMd5Hash(str2).ToLower();
             url = url + "&sign=" + str2;
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             var content = await client.GetStringAsync(url);
             var transText = "";
             // The dst pieces are joined without any separator.

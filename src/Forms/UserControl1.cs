@@ -111,6 +111,8 @@ namespace ScreenOCR.Forms
             base.OnPaint(pe);
             pe.Graphics.DrawRectangle(pen, 0, 0, Width, Height);
             pe.Graphics.FillRectangle(sb, 0, 0, Width, Height);
+            pen.Dispose();
+            sb.Dispose();
         }
 
         public void ShowLoad()

@@ -47,9 +47,9 @@ namespace ScreenOCR.Helper
             }
             catch (WebException ex)
             {
-                // The error is only shown, so result stays null and the parse below then throws
-                // instead of returning.
+                // The error is shown, then handed on to the caller.
                 MessageBox.Show(ex.ToString());
+                throw;
             }
 
             // Throws if the reply has no access_token field.

@@ -39,7 +39,7 @@ namespace ScreenOCR.Helper
                     fi.Create().Close();
                 }
                 // AppendText would create the file by itself as well.
-                StreamWriter sw = File.AppendText(filePath);
+                using StreamWriter sw = File.AppendText(filePath);
                 sw.WriteLine(errorMsg);
                 sw.Flush();
                 sw.Close();

@@ -162,15 +162,30 @@ namespace ScreenOCR.Tests
             var form = Ui.Open(TextImage("Hello"), 0);
             Click(form, "radButton1");
             Assert.Equal("ERROR: " + RequestFailed.tipContent(), Ui.CloseMessageBox());
+            Ui.WaitFor(() => Ui.Field<RadButton>(form, "radButton1").Enabled && !Ui.Field<UserControl1>(form, "userControl11").Visible);
 
+            string image = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            TextImage("Hello").Save(image, ImageFormat.Png);
+            var dropForm = Ui.Open(null, 1);
+            Drop(dropForm, image);
+            Assert.Equal("ERROR: " + RequestFailed.tipContent(), Ui.CloseMessageBox());
+            Ui.WaitFor(() => !Ui.Field<UserControl1>(dropForm, "userControl12").Visible);
+
+            // Without a token file, the token request's own error is the one logged.
             Settings.Default.OCRMode = "1";
-            File.WriteAllLines(AcceeToken.baiduTokenFilePath, new[] { "token", (AcceeToken.CurrentTime2Second() + 600).ToString() });
-            Ui.Do(() => Ui.Field<RadButton>(form, "radButton1").Enabled = true);
+            string log = LogHelper.FilePath + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
+            int logged = File.ReadAllText(log).Length;
             Click(form, "radButton1");
-            Ui.WaitFor(() => TrialCount() == 1);
+            Assert.Contains("WebException", Ui.CloseMessageBox());
+            Ui.WaitFor(() => TrialCount() == 1 && Ui.Field<RadButton>(form, "radButton1").Enabled);
+            Assert.Contains("System.Net.WebException: ", File.ReadAllText(log).Substring(logged));
+
+            File.WriteAllLines(AcceeToken.baiduTokenFilePath, new[] { "token", (AcceeToken.CurrentTime2Second() + 600).ToString() });
+            Ui.Do(() => Ui.Field<TabControl>(form, "tabControl1").SelectedIndex = 0);
+            Click(form, "radButton1");
+            Ui.WaitFor(() => TrialCount() == 2);
             Ui.WaitFor(() => Ui.Field<RadButton>(form, "radButton1").Enabled);
             Assert.Equal("", Ui.Do(() => Ui.Field<RadTextBox>(form, "textBox").Text));
-            string log = LogHelper.FilePath + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
             Assert.Contains("WebException", File.ReadAllText(log));
         }
     }
