@@ -130,17 +130,18 @@ namespace ScreenOCR.Tests
             }
         }
 
-        /// <summary>Waits for a message box, closes it and returns its text.</summary>
+        /// <summary>Waits for a message box, closes it, waits until it is gone and returns its text.</summary>
         public static string CloseMessageBox()
         {
             Form box = null;
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
-            return Do(() =>
+            string text = Do(() =>
             {
-                string text = Field<string>(box, "msgbox_text");
                 box.Close();
-                return text;
+                return Field<string>(box, "msgbox_text");
             });
+            WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box));
+            return text;
         }
 
         public static T Field<T>(object owner, string name) =>
