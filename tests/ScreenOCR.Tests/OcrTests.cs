@@ -169,7 +169,7 @@ namespace ScreenOCR.Tests
             var dropForm = Ui.Open(null, 1);
             Drop(dropForm, image);
             Assert.Equal("ERROR: " + RequestFailed.tipContent(), Ui.CloseMessageBox());
-            Ui.WaitFor(() => !Ui.Field<UserControl1>(dropForm, "userControl12").Visible);
+            Ui.WaitFor(() => !Ui.Field<UserControl1>(dropForm, "userControl12").Visible && Ui.Field<RadButton>(form, "radButton1").Enabled);
 
             // Without a token file, the token request's own error is the one logged.
             Settings.Default.OCRMode = "1";

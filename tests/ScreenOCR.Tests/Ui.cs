@@ -130,18 +130,35 @@ namespace ScreenOCR.Tests
             }
         }
 
-        /// <summary>Waits for a message box, closes it, waits until it is gone and returns its text.</summary>
+        private static readonly System.Collections.Generic.HashSet<Form> closedBoxes = new System.Collections.Generic.HashSet<Form>();
+
+        /// <summary>Waits for a message box not closed before, closes it and returns its text.</summary>
         public static string CloseMessageBox()
         {
             Form box = null;
-            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
-            string text = Do(() =>
+            WaitFor(() => (box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && !closedBoxes.Contains(f))) != null);
+            return Do(() =>
             {
+                closedBoxes.Add(box);
+                string text = Field<string>(box, "msgbox_text");
                 box.Close();
-                return Field<string>(box, "msgbox_text");
+                return text;
             });
-            WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box));
-            return text;
+        }
+
+        /// <summary>The open forms, read again while a box of a worker thread opens or closes.</summary>
+        private static System.Collections.Generic.List<Form> OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         public static T Field<T>(object owner, string name) =>
