@@ -89,12 +89,12 @@ namespace ScreenOCR.Tests
         }
 
         private static System.Collections.Generic.List<Form> Balloons() =>
-            Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "BalloonWindow").ToList();
+            OpenForms().Where(form => form.GetType().Name == "BalloonWindow").ToList();
 
         public static T Open<T>() where T : Form
         {
             T form = null;
-            WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault()) != null);
+            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault()) != null);
             return form;
         }
 
