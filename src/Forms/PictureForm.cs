@@ -18,7 +18,7 @@ namespace ScreenOCR.Forms
 {
     public partial class PictureForm : Form
     {
-        private AcceeToken testASR = null;
+        private AccessToken accessToken = null;
         private string uploadImagePath { get; set; }
         private BaiduMode baiduMode = new BaiduMode();
         private string bai_accessToken;
@@ -50,7 +50,7 @@ namespace ScreenOCR.Forms
         public PictureForm(Bitmap transferScreenshot, int functionNum)
         {
             InitializeComponent();
-            testASR = new AcceeToken(baiduMode);
+            accessToken = new AccessToken(baiduMode);
             screenLocation();
             // functionNum 0 shows the given screenshot and may start OCR at once. functionNum 1
             // only switches tabs.

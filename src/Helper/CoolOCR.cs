@@ -9,7 +9,7 @@ namespace ScreenOCR.Helper
     {
         internal const int TrialRuns = 20;
 
-        private static string CountPath => AcceeToken.GetPath() + "\\Tc.dat";
+        private static string CountPath => AccessToken.GetPath() + "\\Tc.dat";
 
         internal static bool GetTc()
         {

@@ -55,7 +55,7 @@ namespace ScreenOCR.Mode
         {
             try
             {
-                string token = CachedToken() ?? new AcceeToken(baiduMode).GetStrAccess();
+                string token = CachedToken() ?? new AccessToken(baiduMode).GetAccessToken();
                 using (var client = new WebClient())
                 {
                     var form = new NameValueCollection
@@ -80,12 +80,12 @@ namespace ScreenOCR.Mode
 
         private static string CachedToken()
         {
-            if (!File.Exists(AcceeToken.baiduTokenFilePath))
+            if (!File.Exists(AccessToken.baiduTokenFilePath))
             {
                 return null;
             }
-            string[] token = File.ReadAllLines(AcceeToken.baiduTokenFilePath);
-            return token.Length > 1 && long.Parse(token[1]) > AcceeToken.CurrentTime2Second() ? token[0] : null;
+            string[] token = File.ReadAllLines(AccessToken.baiduTokenFilePath);
+            return token.Length > 1 && long.Parse(token[1]) > AccessToken.CurrentTime2Second() ? token[0] : null;
         }
 
         private void Fail(Exception ex)

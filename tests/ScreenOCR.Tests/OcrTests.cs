@@ -16,14 +16,14 @@ namespace ScreenOCR.Tests
     /// </summary>
     public class OcrTests : IDisposable
     {
-        private static readonly string TrialFile = AcceeToken.GetPath() + "\\Tc.dat";
+        private static readonly string TrialFile = AccessToken.GetPath() + "\\Tc.dat";
 
         public OcrTests()
         {
             Service.Start();
             Settings.Default.Reset();
             File.Delete(TrialFile);
-            File.Delete(AcceeToken.baiduTokenFilePath);
+            File.Delete(AccessToken.baiduTokenFilePath);
             Ui.Do(() => Clipboard.Clear());
         }
 
@@ -78,7 +78,7 @@ namespace ScreenOCR.Tests
             Click(form, "radButton1");
             Assert.Equal("Hello World", Result(form));
             Ui.WaitFor(() => TrialCount() == 1);
-            string token = File.ReadAllText(AcceeToken.baiduTokenFilePath);
+            string token = File.ReadAllText(AccessToken.baiduTokenFilePath);
             Ui.Do(() =>
             {
                 Ui.Field<RadTextBox>(form, "textBox").Text = "";
@@ -86,7 +86,7 @@ namespace ScreenOCR.Tests
             });
             Click(form, "radButton1");
             Assert.Equal("Hello World", Result(form));
-            Assert.Equal(token, File.ReadAllText(AcceeToken.baiduTokenFilePath));
+            Assert.Equal(token, File.ReadAllText(AccessToken.baiduTokenFilePath));
             Assert.Equal(50, Settings.Default.Esquerda);
         }
 
@@ -180,7 +180,7 @@ namespace ScreenOCR.Tests
             Ui.WaitFor(() => TrialCount() == 1 && Ui.Field<RadButton>(form, "radButton1").Enabled);
             Assert.Contains("System.Net.WebException: ", File.ReadAllText(log).Substring(logged));
 
-            File.WriteAllLines(AcceeToken.baiduTokenFilePath, new[] { "token", (AcceeToken.CurrentTime2Second() + 600).ToString() });
+            File.WriteAllLines(AccessToken.baiduTokenFilePath, new[] { "token", (AccessToken.CurrentTime2Second() + 600).ToString() });
             Ui.Do(() => Ui.Field<TabControl>(form, "tabControl1").SelectedIndex = 0);
             Click(form, "radButton1");
             Ui.WaitFor(() => TrialCount() == 2);

@@ -16,7 +16,7 @@ namespace ScreenOCR.Tests
         [Fact]
         public void The_trial_refuses_the_21st_run()
         {
-            File.Delete(AcceeToken.GetPath() + "\\Tc.dat");
+            File.Delete(AccessToken.GetPath() + "\\Tc.dat");
             for (int i = 0; i < 20; i++)
             {
                 Assert.True(CoolOCR.GetTc());
@@ -28,9 +28,9 @@ namespace ScreenOCR.Tests
             Ui.Post(() => Ui.Field<RadButton>(form, "radButton1").PerformClick());
             Assert.Equal(Nofity_NoTrail.tipContent(), Ui.CloseMessageBox());
             Assert.True(Ui.Do(() => Ui.Field<RadButton>(form, "radButton1").Enabled));
-            File.WriteAllText(AcceeToken.GetPath() + "\\Tc.dat", "damaged");
+            File.WriteAllText(AccessToken.GetPath() + "\\Tc.dat", "damaged");
             Assert.False(CoolOCR.GetTc());
-            File.Delete(AcceeToken.GetPath() + "\\Tc.dat");
+            File.Delete(AccessToken.GetPath() + "\\Tc.dat");
         }
 
         [Fact]

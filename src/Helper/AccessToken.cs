@@ -12,17 +12,17 @@ namespace ScreenOCR.Helper
     /// Obtains a cloud OCR access token from the client key pair in baiduMode and caches it with
     /// its expiry time in a file under the user's application data folder.
     /// </summary>
-    class AcceeToken
+    class AccessToken
     {
         internal static string baiduTokenFilePath = GetPath() + "\\B_Token.dat";
         BaiduMode baiduMode;
-        public AcceeToken(BaiduMode baiduMode)
+        public AccessToken(BaiduMode baiduMode)
         {
             this.baiduMode = baiduMode;
         }
 
         //获取access_token
-        public string GetStrAccess()
+        public string GetAccessToken()
         {
             string result = null;
             string access_token = null;
