@@ -9,9 +9,9 @@ namespace ScreenOCR
         [STAThread]
         private static void Main()
         {
-            DavMate.InitiateDavMate();
-            DavMate.InitiateDevMateUpdate();
-            DavMate.InitiateDevLog();
+            DevMate.InitiateDevMate();
+            DevMate.InitiateDevMateUpdate();
+            DevMate.InitiateDevLog();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());

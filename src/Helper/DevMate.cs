@@ -5,13 +5,13 @@ using System;
 
 namespace ScreenOCR.Helper
 {
-    class DavMate
+    class DevMate
     {
         /// <summary>
         /// Sets the identity and the update public key for DevMateKit; this must run before any
         /// update or feedback call.
         /// </summary>
-        internal static void InitiateDavMate()
+        internal static void InitiateDevMate()
         {
             DMFrameworkSettings.CompanyName = "Miberia";
             DMFrameworkSettings.ApplicationName = "EasyScreenOCR";
