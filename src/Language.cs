@@ -50,7 +50,7 @@ namespace ScreenOCR
         }
     }
 
-   public class BaidLanguage
+   public class BaiduLanguage
    {
      
         private static List<TranslateLanguage> translateLanguages;

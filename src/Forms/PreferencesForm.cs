@@ -83,7 +83,7 @@ namespace ScreenOCR.Forms
 			this.baiOCRLanguages.ValueMember = "Code";
 			this.baiOCRLanguages.DisplayMember = "Name";
 			this.baiOCRLanguages.SelectedValue = "en";
-			this.translateLanguage.DataSource = BaidLanguage.GetAll;
+			this.translateLanguage.DataSource = BaiduLanguage.GetAll;
 			this.translateLanguage.ValueMember = "Code";
 			this.translateLanguage.DisplayMember = "Name";
 			this.translateLanguage.SelectedValue = "en";
