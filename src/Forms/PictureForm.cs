@@ -535,7 +535,7 @@ namespace ScreenOCR.Forms
             var content = await client.GetStringAsync(url);
             var transText = "";
             // The dst pieces are joined without any separator.
-            foreach (var item in Newtonsoft.Json.JsonConvert.DeserializeObject<TraslateJson>(content).trans_result)
+            foreach (var item in Newtonsoft.Json.JsonConvert.DeserializeObject<TranslateJson>(content).trans_result)
             {
                 transText = transText + item.dst;
             }

@@ -98,7 +98,7 @@ namespace ScreenOCR.Mode
     /// <summary>
     /// The translate API's reply.
     /// </summary>
-    public class TraslateJson
+    public class TranslateJson
     {
         public string from { get; set; }
         public string to { get; set; }
