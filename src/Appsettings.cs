@@ -80,7 +80,7 @@ namespace ScreenOCR
         internal static string tipContent()
         {
 
-            return Helper.LangHelper.ScreenInvaild(Settings.Default.InterfaceLanguageIndex);
+            return Helper.LangHelper.ScreenInvalid(Settings.Default.InterfaceLanguageIndex);
 
         }
 
@@ -106,7 +106,7 @@ namespace ScreenOCR
     /// <summary>
     /// 欢迎提示
     /// </summary>
-    class Nofity_Begin
+    class Notify_Begin
     {
         internal const int tipShowMilliseconds = 100;
         internal static string tipTitle = Helper.LangHelper.WelcomeTitle(Settings.Default.InterfaceLanguageIndex);
@@ -125,7 +125,7 @@ namespace ScreenOCR
     /// <summary>
     /// 关闭窗口提示
     /// </summary>
-    class Nofity_ClosePictureForm
+    class Notify_ClosePictureForm
     {
         internal const int tipShowMilliseconds = 100;
 
@@ -137,9 +137,9 @@ namespace ScreenOCR
     }
 
     /// <summary>
-    /// 没有选中区域，双击触发提示
+    /// Shown when the trial runs are used up.
     /// </summary>
-    class Nofity_NoTrail
+    class Notify_NoTrial
     {
         internal const int tipShowMilliseconds = 500;
 
@@ -148,7 +148,7 @@ namespace ScreenOCR
 
         internal static string tipContent()
         {
-            return Helper.LangHelper.Nofity_NoTrail(Settings.Default.InterfaceLanguageIndex);
+            return Helper.LangHelper.Notify_NoTrial(Settings.Default.InterfaceLanguageIndex);
         }
     }
 

@@ -67,7 +67,7 @@ namespace ScreenOCR
             Settings.Default.Save();
             if (!Settings.Default.NoPopUp)
             {
-                notifyIcon.ShowBalloonTip(Nofity_Begin.tipShowMilliseconds, Nofity_Begin.tipTitle, Nofity_Begin.tipContent(), Nofity_Begin.tipType);
+                notifyIcon.ShowBalloonTip(Notify_Begin.tipShowMilliseconds, Notify_Begin.tipTitle, Notify_Begin.tipContent(), Notify_Begin.tipType);
             }
             if (AutoUpdated.CheckForUpdate())
             {

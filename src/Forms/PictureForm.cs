@@ -140,7 +140,7 @@ namespace ScreenOCR.Forms
                 }
                 else
                 {
-                    MessageBox.Show(Nofity_NoTrail.tipContent(), "Wrong", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Notify_NoTrial.tipContent(), "Wrong", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     radButton1.Enabled = true;
                 }
             }
@@ -375,7 +375,7 @@ namespace ScreenOCR.Forms
                 }
                 else
                 {
-                    MessageBox.Show(Nofity_NoTrail.tipContent(), "Wrong", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Notify_NoTrial.tipContent(), "Wrong", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     radButton1.Enabled = true;
                 }
             }

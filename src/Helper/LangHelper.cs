@@ -101,7 +101,7 @@ namespace ScreenOCR.Helper
         /// <summary>
         /// Shown when a captured screenshot cannot be used.
         /// </summary>
-        internal static string ScreenInvaild(int languageType)
+        internal static string ScreenInvalid(int languageType)
         {
             string welcomeContent;
             switch (languageType)
@@ -162,7 +162,7 @@ namespace ScreenOCR.Helper
         /// The count of 20 is written into every language's text, so it must be changed in all of
         /// them if the trial limit changes.
         /// </summary>
-        internal static string Nofity_NoTrail(int languageType)
+        internal static string Notify_NoTrial(int languageType)
         {
             string welcomeContent;
             switch (languageType)

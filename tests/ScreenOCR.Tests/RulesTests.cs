@@ -26,7 +26,7 @@ namespace ScreenOCR.Tests
             Settings.Default.Status = false;
             var form = Ui.Open(new Bitmap(40, 20), 0);
             Ui.Post(() => Ui.Field<RadButton>(form, "radButton1").PerformClick());
-            Assert.Equal(Nofity_NoTrail.tipContent(), Ui.CloseMessageBox());
+            Assert.Equal(Notify_NoTrial.tipContent(), Ui.CloseMessageBox());
             Assert.True(Ui.Do(() => Ui.Field<RadButton>(form, "radButton1").Enabled));
             File.WriteAllText(AccessToken.GetPath() + "\\Tc.dat", "damaged");
             Assert.False(CoolOCR.GetTc());

@@ -62,7 +62,7 @@ namespace ScreenOCR.Tests
             Settings.Default.Status = true;
             Settings.Default.Save();
             Ui.Restart();
-            Ui.Balloon(Nofity_Begin.tipContent());
+            Ui.Balloon(Notify_Begin.tipContent());
             Assert.Equal(50, Settings.Default.Esquerda);
             Assert.True(DateTime.Now - Settings.Default.Tempo < TimeSpan.FromMinutes(1));
             Assert.False(Settings.Default.Status);
@@ -179,7 +179,7 @@ namespace ScreenOCR.Tests
         {
             Settings.Default.FormCloseNotify = 1;
             Ui.Do(() => Ui.Open(new Bitmap(20, 20), 0).Close());
-            Ui.Balloon(Nofity_ClosePictureForm.tipContent);
+            Ui.Balloon(Notify_ClosePictureForm.tipContent);
             Assert.Equal(0, Settings.Default.FormCloseNotify);
         }
     }
