@@ -176,7 +176,7 @@ namespace ScreenOCR
         }
     }
 
-    class UploadImageError2
+    class UploadImageFormatError
     {
 
         internal const string tipTitle = "Message";
@@ -186,7 +186,7 @@ namespace ScreenOCR
         internal static string tipContent()
         {
 
-            return Helper.LangHelper.UploadImageError2(Settings.Default.InterfaceLanguageIndex);
+            return Helper.LangHelper.UploadImageFormatError(Settings.Default.InterfaceLanguageIndex);
 
         }
     }

@@ -350,7 +350,7 @@ namespace ScreenOCR.Forms
                 var isPic = IsPicture(imageFiles[0]);
                 if (!isPic)
                 {
-                    MessageBox.Show(UploadImageError2.tipContent(), "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(UploadImageFormatError.tipContent(), "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     panel1.BackgroundImage = AppHelper.BgImage_Drag(Settings.Default.InterfaceLanguageIndex);
                     return;
                 }

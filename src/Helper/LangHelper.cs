@@ -251,7 +251,7 @@ namespace ScreenOCR.Helper
         /// <summary>
         /// Shown when the file is not PNG, JPG or BMP.
         /// </summary>
-        internal static string UploadImageError2(int languageType)
+        internal static string UploadImageFormatError(int languageType)
         {
             string welcomeContent;
             switch (languageType)

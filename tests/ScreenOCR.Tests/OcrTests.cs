@@ -109,7 +109,7 @@ namespace ScreenOCR.Tests
             Drop(form, image, text);
             Assert.Equal(UploadImageError.tipContent(), Ui.CloseMessageBox());
             Drop(form, text);
-            Assert.Equal(UploadImageError2.tipContent(), Ui.CloseMessageBox());
+            Assert.Equal(UploadImageFormatError.tipContent(), Ui.CloseMessageBox());
             Assert.Equal(0, TrialCount());
             foreach (string mode in new[] { "0", "1" })
             {
