@@ -293,7 +293,7 @@ namespace ScreenOCR.Forms
                 var a = Settings.Default.FormCloseNotify;
                 if (a > 0)
                 {
-                    aa.notifyIcon.ShowBalloonTip(100, "Tips", "We are still here.", ToolTipIcon.Info);
+                    aa.notifyIcon.ShowBalloonTip(Notify_ClosePictureForm.tipShowMilliseconds, Notify_ClosePictureForm.tipTitle, Notify_ClosePictureForm.tipContent, Notify_ClosePictureForm.tipType);
                     a--;
                     Settings.Default.FormCloseNotify = a;
                     Settings.Default.Save();
