@@ -36,7 +36,7 @@ namespace ScreenOCR
         public MainForm()
         {
             InitializeComponent();
-            UpDateMainFormLanguage();
+            UpdateMainFormLanguage();
             Appsettings.GoogleLanguageValue = Settings.Default.ReconLanguage;
             Appsettings.BaiduLanguageValue = Settings.Default.BaiduReconLanguage;
             Appsettings.TransLanValue = Settings.Default.TranslateLanguage;
@@ -93,7 +93,7 @@ namespace ScreenOCR
             base.SetVisibleCore(false);
         }
 
-        private void UpDateMainFormLanguage()
+        private void UpdateMainFormLanguage()
         {
             Thread.CurrentThread.CurrentUICulture = AppHelper.GetCultureInfo(AppHelper.GetLanguageName(Settings.Default.InterfaceLanguageIndex));
             ResourceManager rm = new ResourceManager(typeof(MainForm));
@@ -166,7 +166,7 @@ namespace ScreenOCR
             PreferencesForm preferencesForm = new PreferencesForm();
             preferencesForm.changeLanguage += delegate
             {
-                UpDateMainFormLanguage();
+                UpdateMainFormLanguage();
                 BindCaptureHotkey();
             };
             preferencesForm.Show();

@@ -67,7 +67,7 @@ namespace ScreenOCR.Forms
                 checkSubscriptionAndProcessOCR();
             }
             Thread.CurrentThread.CurrentUICulture = AppHelper.GetCultureInfo(AppHelper.GetLanguageName(Settings.Default.InterfaceLanguageIndex));
-            UpDatePictureFormLanguage();
+            UpdatePictureFormLanguage();
             Appsettings.TransLanValue = Settings.Default.TranslateLanguage;
             Appsettings.GoogleLanguageValue = Settings.Default.ReconLanguage;
             radButton1.Text = "OCR ("+ CurrentOCRLanguages() + ")";
@@ -92,12 +92,12 @@ namespace ScreenOCR.Forms
         {
             this.Close();
         }
-        private void UpDatePictureFormLanguage()
+        private void UpdatePictureFormLanguage()
         {
             System.Resources.ResourceManager resource = new System.Resources.ResourceManager(typeof(PictureForm));
-            UpDataLanguage(resource);
+            UpdateLanguage(resource);
         }
-        private void UpDataLanguage(System.Resources.ResourceManager rm)
+        private void UpdateLanguage(System.Resources.ResourceManager rm)
         {
             this.tabControl1.TabPages[0].Text = rm.GetString("tab_Screenshot");
             this.tabControl1.TabPages[1].Text = rm.GetString("tab_Image");
@@ -122,7 +122,7 @@ namespace ScreenOCR.Forms
 
         /// <summary>
         /// A set Status skips the trial check. Otherwise CoolOCR.GetTc decides. The button stays
-        /// disabled until UpdataUIStatus re-enables it.
+        /// disabled until UpdateUIStatus re-enables it.
         /// </summary>
         private void checkSubscriptionAndProcessOCR()
         {
@@ -209,7 +209,7 @@ namespace ScreenOCR.Forms
             }
             OCRTransfer og = new OCRTransfer();
             og.GetBaiduOCRText(byData, baiduMode);
-            UpdataUIStatus(og.TextResult);
+            UpdateUIStatus(og.TextResult);
             // The trial call runs only after a result has been handed to the UI.
             CoolOCR.saveTc();
         }
@@ -218,7 +218,7 @@ namespace ScreenOCR.Forms
         /// The copy and the "Copied" label happen only for a non-empty result. radButton1 is
         /// re-enabled in every case.
         /// </summary>
-        private void UpdataUIStatus(string ResultedText)
+        private void UpdateUIStatus(string ResultedText)
         {
             Action action = delegate () { tabControl1.SelectedTab = tabPage2; };
             this.BeginInvoke(action);
@@ -258,7 +258,7 @@ namespace ScreenOCR.Forms
             }
             OCRTransfer og = new OCRTransfer();
             og.GetText(imageBase64, Appsettings.GoogleLanguageValue?.ToString() ?? "", Appsettings.ScreenString);
-            // On error, UpdataUIStatus and CoolOCR.saveTc are both skipped; the loader and button
+            // On error, UpdateUIStatus and CoolOCR.saveTc are both skipped; the loader and button
             // are put back.
             if (!string.IsNullOrEmpty(og.Error))
             {
@@ -266,7 +266,7 @@ namespace ScreenOCR.Forms
                 MessageBox.Show($"ERROR: {og.Error}");
                 return;
             }
-            UpdataUIStatus(og.TextResult);
+            UpdateUIStatus(og.TextResult);
             CoolOCR.saveTc();
         }
 
@@ -409,7 +409,7 @@ namespace ScreenOCR.Forms
             upload.Dispose();
             OCRTransfer og = new OCRTransfer();
             og.GetBaiduOCRText(byData, baiduMode);
-            UpdataUIStatus(og.TextResult);
+            UpdateUIStatus(og.TextResult);
             CoolOCR.saveTc();
         }
         internal void startImageOCR()
@@ -429,7 +429,7 @@ namespace ScreenOCR.Forms
                 MessageBox.Show($"ERROR: {og.Error}");
                 return;
             }
-            UpdataUIStatus(og.TextResult);
+            UpdateUIStatus(og.TextResult);
             CoolOCR.saveTc();
         }
         /// <summary>

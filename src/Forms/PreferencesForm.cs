@@ -20,7 +20,7 @@ namespace ScreenOCR.Forms
 	/// </summary>
 	public class PreferencesForm : Form
 	{
-		public delegate void SwitchLangague();
+		public delegate void SwitchLanguage();
 		private IContainer components;
 		private TabControl tabControl1;
 		private TabPage tabPageGeneral;
@@ -70,7 +70,7 @@ namespace ScreenOCR.Forms
 		private RadDropDownList baiOCRLanguages;
 		private RadRadioButton radioBaiOCR;
 		private RadRadioButton radioGoogleOCR;
-		public event PreferencesForm.SwitchLangague changeLanguage;
+		public event PreferencesForm.SwitchLanguage changeLanguage;
 		private readonly ExtensionBootstrap extensionBootstrap = new ExtensionBootstrap();
 		public PreferencesForm()
 		{
@@ -87,18 +87,18 @@ namespace ScreenOCR.Forms
 			this.translateLanguage.ValueMember = "Code";
 			this.translateLanguage.DisplayMember = "Name";
 			this.translateLanguage.SelectedValue = "en";
-			// The UI culture must be set before UpDatePreferencesFormLanguage, because
+			// The UI culture must be set before UpdatePreferencesFormLanguage, because
 			// GetString(name) resolves against CurrentUICulture. This changes the culture of the
 			// whole UI thread, not just this form.
 			Thread.CurrentThread.CurrentUICulture = AppHelper.GetCultureInfo(AppHelper.GetLanguageName(Settings.Default.InterfaceLanguageIndex));
-			this.UpDatePreferencesFormLanguage();
+			this.UpdatePreferencesFormLanguage();
 		}
-		private void UpDatePreferencesFormLanguage()
+		private void UpdatePreferencesFormLanguage()
 		{
 			ResourceManager rm = new ResourceManager(typeof(PreferencesForm));
-			this.UpDataLanguage(rm);
+			this.UpdateLanguage(rm);
 		}
-		private void UpDataLanguage(ResourceManager rm)
+		private void UpdateLanguage(ResourceManager rm)
 		{
 			// Indexes follow the order the pages are added in InitializeComponent; the translate
 			// page at index 4 is not relabelled here.
