@@ -74,19 +74,19 @@ namespace ScreenOCR.Forms
         }
         private string CurrentOCRLanguages()
         {
-            string str1 = "";
+            string ocrLanguages = "";
             var OCRMode = Settings.Default.OCRMode;
             // Any OCRMode other than "0" or "1" yields an empty string, so the button reads "OCR
             // ()".
             if (OCRMode == "0")
             {
-                str1 = "Mode 1: " + Settings.Default.ReconLanguage;
+                ocrLanguages = "Mode 1: " + Settings.Default.ReconLanguage;
             }
             else if (OCRMode == "1")
             {
-                str1 = "Mode 2: " + Settings.Default.BaiduReconLanguage;
+                ocrLanguages = "Mode 2: " + Settings.Default.BaiduReconLanguage;
             }
-            return str1;
+            return ocrLanguages;
         }
         private void CloseWindow()
         {
@@ -154,7 +154,6 @@ namespace ScreenOCR.Forms
                 return;
             }
             img = pictureBox1.Image;
-            ProcessOCR processOCR = new ProcessOCR();
             userControl11.ShowLoad();
             Thread thread = null;
             if (Settings.Default.OCRMode == "0")
@@ -284,18 +283,18 @@ namespace ScreenOCR.Forms
 
         private void PictureForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            MainForm aa = (MainForm)Owner;
+            MainForm mainForm = (MainForm)Owner;
             if (!Settings.Default.NoPopUp)
             {
                 // FormCloseNotify counts down, and it is saved after each balloon. The tip
                 // therefore appears at most as many times as its starting value, and never once it
                 // reaches 0.
-                var a = Settings.Default.FormCloseNotify;
-                if (a > 0)
+                var remaining = Settings.Default.FormCloseNotify;
+                if (remaining > 0)
                 {
-                    aa.notifyIcon.ShowBalloonTip(Notify_ClosePictureForm.tipShowMilliseconds, Notify_ClosePictureForm.tipTitle, Notify_ClosePictureForm.tipContent, Notify_ClosePictureForm.tipType);
-                    a--;
-                    Settings.Default.FormCloseNotify = a;
+                    mainForm.notifyIcon.ShowBalloonTip(Notify_ClosePictureForm.tipShowMilliseconds, Notify_ClosePictureForm.tipTitle, Notify_ClosePictureForm.tipContent, Notify_ClosePictureForm.tipType);
+                    remaining--;
+                    Settings.Default.FormCloseNotify = remaining;
                     Settings.Default.Save();
                 }
             }
@@ -382,7 +381,6 @@ namespace ScreenOCR.Forms
         }
         private void StartProcessImageOCR()
         {
-            ProcessOCR processOCR = new ProcessOCR();
             userControl12.ShowLoad();
             Thread thread = null;
             if (Settings.Default.OCRMode == "0")
@@ -443,16 +441,13 @@ namespace ScreenOCR.Forms
                 // throw, and the catch below returns false. Open or read errors also return false.
                 using FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 BinaryReader read = new BinaryReader(file);
-                byte[] buffer = new byte[2];
                 string str = "";
                 byte reads = read.ReadByte();
-                buffer[0] = reads;
                 // Each byte becomes its unpadded decimal text, with no separator between the two.
                 // For example, bytes 1 and 23 give "123". The check below compares that text
                 // against a fixed set of values.
                 str = reads.ToString();
                 reads = read.ReadByte();
-                buffer[1] = reads;
                 str += reads.ToString();
                 read.Close();
                 file.Close();
@@ -501,7 +496,7 @@ namespace ScreenOCR.Forms
                 }
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(translatedResult);
-                textBox.Text = textBox.Text + "\r\n" + sb?.ToString();
+                textBox.Text = textBox.Text + "\r\n" + sb.ToString();
                 radButton2.Enabled = true;
                 btnTranslate.Enabled = true;
                 labelCopy.Text = "Translated!";
@@ -525,12 +520,8 @@ namespace ScreenOCR.Forms
             url = url + "&salt=" + salt;
             // The sign is the lowercase hex MD5 of appid + text + salt + key, which is 32
             // characters.
-            string str2 = baiduMode.APPID + inputText + salt + baiduMode.KEY;
-            UTF8Encoding utf8 = new UTF8Encoding();
-            byte[] byte1 = utf8.GetBytes(str2);
-            str2 = utf8.GetString(byte1);
-            str2 = GetMd5Hash(str2).ToLower();
-            url = url + "&sign=" + str2;
+            string sign = GetMd5Hash(baiduMode.APPID + inputText + salt + baiduMode.KEY).ToLower();
+            url = url + "&sign=" + sign;
             using HttpClient client = new HttpClient();
             var content = await client.GetStringAsync(url);
             var transText = "";
@@ -565,8 +556,8 @@ namespace ScreenOCR.Forms
         private void button1_Click(object sender, EventArgs e)
         {
             // Opens modally with the current text.
-            DataGridView dGS = new DataGridView(textBox.Text);
-            dGS.ShowDialog();
+            DataGridView dataGridView = new DataGridView(textBox.Text);
+            dataGridView.ShowDialog();
         }
 
         protected override void Dispose(bool disposing)
