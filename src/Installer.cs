@@ -1,16 +1,9 @@
 using Microsoft.Win32;
 using System;
-using System.Windows.Forms;
+using System.Reflection;
 
 namespace ScreenOCR
 {
-    using System;
-    using System.Reflection;
-   
-    using Microsoft.Win32;
-    using System.Net.NetworkInformation;
-    using System.Security.Cryptography;
-    
     public class Installer
     {
         public const string Path = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
