@@ -3,7 +3,6 @@ using iTextSharp.text.pdf;
 using ScreenOCR.Helper;
 using System;
 using System.IO;
-using Appsettings = ScreenOCR.Appsettings;
 
 namespace ScreenOCR.Extension
 {
@@ -37,9 +36,7 @@ namespace ScreenOCR.Extension
 
             // The page is sized to the captured image at one point per pixel, so an 800 x 600
             // capture gives an 800 x 600 pt page.
-            Rectangle _pageSize = new Rectangle(Appsettings.imageWidth, Appsettings.imageHeight);
-
-            this.PageSize = _pageSize;
+            this.PageSize = new Rectangle(Appsettings.imageWidth, Appsettings.imageHeight);
         }
 
         private void setMargin()
@@ -57,14 +54,13 @@ namespace ScreenOCR.Extension
 
 
             string path = Settings.Default.SavePDFDirectory;
-            string path1 = @"\";
             Document doc;
 
             // The file is named after the Windows file time in 100 ns ticks, and FileMode.Create
             // below overwrites any file that already has that name.
-            var asdr = DateTime.Now.ToFileTime();
+            var fileTime = DateTime.Now.ToFileTime();
 
-            string filepath = path + path1 + asdr.ToString() + ".pdf";
+            string filepath = path + @"\" + fileTime.ToString() + ".pdf";
 
 
            doc = new Document();
