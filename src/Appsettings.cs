@@ -26,8 +26,6 @@ namespace ScreenOCR
 
         internal static string base64Code(Image screenImage)
         {
-            string strbaser64 = "";
-            
             using (MemoryStream ms = new MemoryStream())
             {
                 screenImage.Save(ms, ImageFormat.Jpeg);
@@ -35,9 +33,8 @@ namespace ScreenOCR
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
                 ms.Close();
-                strbaser64 = Convert.ToBase64String(arr);
+                return Convert.ToBase64String(arr);
             }
-            return strbaser64;
         }
 
         /// <summary>
