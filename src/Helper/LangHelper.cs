@@ -43,29 +43,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string WelcomeTitle(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Welcome";
+                    content = "Welcome";
                     break;
                 case 1:
-                    welcomeContent = "歡迎使用";
+                    content = "歡迎使用";
                     break;
                 case 2:
-                    welcomeContent = "ようこそ";
+                    content = "ようこそ";
                     break;
                 case 3:
-                    welcomeContent = "환영";
+                    content = "환영";
                     break;
                 case 4:
-                    welcomeContent = "Willkommen";
+                    content = "Willkommen";
                     break;
                 default:
-                    welcomeContent = "Welcome";
+                    content = "Welcome";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -73,29 +73,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string RequestFailed(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Request fail, please check your network or go to www.easyscreenocr.example to get the latest version.";
+                    content = "Request fail, please check your network or go to www.easyscreenocr.example to get the latest version.";
                     break;
                 case 1:
-                    welcomeContent = "請求失敗。請檢查你的網絡環境或者更新到最新版本。";
+                    content = "請求失敗。請檢查你的網絡環境或者更新到最新版本。";
                     break;
                 case 2:
-                    welcomeContent = "リンク失敗。ネットワーク環境或いは最新バージョンの更新をご確認ください。";
+                    content = "リンク失敗。ネットワーク環境或いは最新バージョンの更新をご確認ください。";
                     break;
                 case 3:
-                    welcomeContent = "요청 실패, 네트워크를 확인하거나www.easyscreenocr.example에서 최신 버전을 다운로드 하세요. ";
+                    content = "요청 실패, 네트워크를 확인하거나www.easyscreenocr.example에서 최신 버전을 다운로드 하세요. ";
                     break;
                 case 4:
-                    welcomeContent = "Anfrage fehlgeschlagen, überprüfen Sie bitte Ihr Netzwerk oder gehen Sie zu www.easyscreenocr.example, um die neueste Version zu erhalten.";
+                    content = "Anfrage fehlgeschlagen, überprüfen Sie bitte Ihr Netzwerk oder gehen Sie zu www.easyscreenocr.example, um die neueste Version zu erhalten.";
                     break;
                 default:
-                    welcomeContent = "Request fail, please check your network or go to www.easyscreenocr.example to get the latest version.";
+                    content = "Request fail, please check your network or go to www.easyscreenocr.example to get the latest version.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -103,29 +103,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string ScreenInvalid(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "This screenshot is invalid, please try again";
+                    content = "This screenshot is invalid, please try again";
                     break;
                 case 1:
-                    welcomeContent = "截取的圖片不可用，請重新嘗試。";
+                    content = "截取的圖片不可用，請重新嘗試。";
                     break;
                 case 2:
-                    welcomeContent = "キャプチャーした画像は使えません。もう一度してみてください。";
+                    content = "キャプチャーした画像は使えません。もう一度してみてください。";
                     break;
                 case 3:
-                    welcomeContent = "이 스크린샷이 잘못되었습니다. 다시 시도하십시오.";
+                    content = "이 스크린샷이 잘못되었습니다. 다시 시도하십시오.";
                     break;
                 case 4:
-                    welcomeContent = "Dieser Screenshot ist ungültig. Bitte versuchen Sie es erneut";
+                    content = "Dieser Screenshot ist ungültig. Bitte versuchen Sie es erneut";
                     break;
                 default:
-                    welcomeContent = "This screenshot is invalid, please try again";
+                    content = "This screenshot is invalid, please try again";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -133,29 +133,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string NoNetwork(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "No network connection. Can not verify the subscription status. Please check your network connection and try it again.";
+                    content = "No network connection. Can not verify the subscription status. Please check your network connection and try it again.";
                     break;
                 case 1:
-                    welcomeContent = "無網路鏈接，無法驗證訂閱狀態。請檢查你的網路連接并重新啟動。";
+                    content = "無網路鏈接，無法驗證訂閱狀態。請檢查你的網路連接并重新啟動。";
                     break;
                 case 2:
-                    welcomeContent = "ネットワークと繋がってないことで購読状況を検証できません。ネットワーク環境或いは再起動してください。";
+                    content = "ネットワークと繋がってないことで購読状況を検証できません。ネットワーク環境或いは再起動してください。";
                     break;
                 case 3:
-                    welcomeContent = "네트워크 연결이 없습니다. 가입 상태를 확인할 수 없습니다. 네트워크 연결을 확인하고 다시 시도하십시오.";
+                    content = "네트워크 연결이 없습니다. 가입 상태를 확인할 수 없습니다. 네트워크 연결을 확인하고 다시 시도하십시오.";
                     break;
                 case 4:
-                    welcomeContent = "Keine Netzwerk Verbindung. Der Abonnementstatus kann nicht überprüft werden. Bitte überprüfen Sie Ihre Netzwerkverbindung und versuchen Sie es erneut.";
+                    content = "Keine Netzwerk Verbindung. Der Abonnementstatus kann nicht überprüft werden. Bitte überprüfen Sie Ihre Netzwerkverbindung und versuchen Sie es erneut.";
                     break;
                 default:
-                    welcomeContent = "No network connection. Can not verify the subscription status. Please check your network connection and try it again.";
+                    content = "No network connection. Can not verify the subscription status. Please check your network connection and try it again.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -164,88 +164,88 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string Notify_NoTrial(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
 
                 case 0:
-                    welcomeContent = "You have used this product for 20 times. Please subscribe us if you like our service. We need your support to improve our service and product. Thank you.";
+                    content = "You have used this product for 20 times. Please subscribe us if you like our service. We need your support to improve our service and product. Thank you.";
                     break;
                 case 1:
-                    welcomeContent = "20次產品免費試用已經結束。如果你喜歡我們的軟體，請訂閱我們的服務。我們需要你的支持以提升服務和產品品質。";
+                    content = "20次產品免費試用已經結束。如果你喜歡我們的軟體，請訂閱我們的服務。我們需要你的支持以提升服務和產品品質。";
                     break;
                 case 2:
-                    welcomeContent = "20回の無料体験終了。弊社のソフトウェアをお気に入りましたら、弊社のサービスをご購読ください。ご支持をいただきたく、サービスや製品の品質を上げていきたいと思います。";
+                    content = "20回の無料体験終了。弊社のソフトウェアをお気に入りましたら、弊社のサービスをご購読ください。ご支持をいただきたく、サービスや製品の品質を上げていきたいと思います。";
                     break;
                 case 3:
-                    welcomeContent = "이 제품을 20번 사용하셨습니다. 저희 서비스가 마음에 드시면 가입 신청을 해 주세요. 저희는 저희의 서비스와 제품을 향상시키기 위해 귀하의 지원이 필요합니다. 감사합니다.";
+                    content = "이 제품을 20번 사용하셨습니다. 저희 서비스가 마음에 드시면 가입 신청을 해 주세요. 저희는 저희의 서비스와 제품을 향상시키기 위해 귀하의 지원이 필요합니다. 감사합니다.";
                     break;
                 case 4:
-                    welcomeContent = "Sie haben dieses Produkt 20 Mal verwendet. Bitte abonnieren Sie uns, wenn Sie unseren Service mögen. Wir brauchen Ihre Unterstützung, um unseren Service und unser Produkt zu verbessern. Vielen Dank.";
+                    content = "Sie haben dieses Produkt 20 Mal verwendet. Bitte abonnieren Sie uns, wenn Sie unseren Service mögen. Wir brauchen Ihre Unterstützung, um unseren Service und unser Produkt zu verbessern. Vielen Dank.";
                     break;
                 default:
-                    welcomeContent = "You have used this product for 20 times. Please subscribe us if you like our service. We need your support to improve our service and product. Thank you.";
+                    content = "You have used this product for 20 times. Please subscribe us if you like our service. We need your support to improve our service and product. Thank you.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
         /// <summary>
         /// Shown when more than one file is dropped at once.
         /// </summary>
         internal static string UploadImageError(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Please upload only one image.";
+                    content = "Please upload only one image.";
                     break;
                 case 1:
-                    welcomeContent = "每次僅可上傳一張圖片。";
+                    content = "每次僅可上傳一張圖片。";
                     break;
                 case 2:
-                    welcomeContent = "アップロード一回にて写真一枚のみ";
+                    content = "アップロード一回にて写真一枚のみ";
                     break;
                 case 3:
-                    welcomeContent = "이미지를 하나만 업로드 하세요.";
+                    content = "이미지를 하나만 업로드 하세요.";
                     break;
                 case 4:
-                    welcomeContent = "Bitte laden Sie nur ein Bild hoch.";
+                    content = "Bitte laden Sie nur ein Bild hoch.";
                     break;
                 default:
-                    welcomeContent = "Please upload only one image.";
+                    content = "Please upload only one image.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
         /// <summary>
         /// Shown when there is no captured image to upload yet.
         /// </summary>
         internal static string UploadImageNull(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Please capture screenshot using hotkey first.";
+                    content = "Please capture screenshot using hotkey first.";
                     break;
                 case 1:
-                    welcomeContent = "請使用快捷鍵截取屏幕圖片。";
+                    content = "請使用快捷鍵截取屏幕圖片。";
                     break;
                 case 2:
-                    welcomeContent = "ショートカットキーを使ってキャプチャーしてください。";
+                    content = "ショートカットキーを使ってキャプチャーしてください。";
                     break;
                 case 3:
-                    welcomeContent = "먼저 바로가기 키를 사용하여 스크린샷을 캡처하세요.";
+                    content = "먼저 바로가기 키를 사용하여 스크린샷을 캡처하세요.";
                     break;
                 case 4:
-                    welcomeContent = "Bitte erfassen Sie den Screenshot zuerst mit dem Hotkey.";
+                    content = "Bitte erfassen Sie den Screenshot zuerst mit dem Hotkey.";
                     break;
                 default:
-                    welcomeContent = "Please capture screenshot using hotkey first.";
+                    content = "Please capture screenshot using hotkey first.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -253,29 +253,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string UploadImageFormatError(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Please upload image file. PNG, JPG or BMP.";
+                    content = "Please upload image file. PNG, JPG or BMP.";
                     break;
                 case 1:
-                    welcomeContent = "請上傳圖片文件。PNG,JPG或BMP";
+                    content = "請上傳圖片文件。PNG,JPG或BMP";
                     break;
                 case 2:
-                    welcomeContent = "画像をアップロードしてください。形式はPNG,JPG或いはBMP。";
+                    content = "画像をアップロードしてください。形式はPNG,JPG或いはBMP。";
                     break;
                 case 3:
-                    welcomeContent = "이미지 파일을 업로드 하세요. PNG, JPG또는 BMP.";
+                    content = "이미지 파일을 업로드 하세요. PNG, JPG또는 BMP.";
                     break;
                 case 4:
-                    welcomeContent = "Bitte laden Sie die Bilddatei hoch. PNG, JPG oder BMP.";
+                    content = "Bitte laden Sie die Bilddatei hoch. PNG, JPG oder BMP.";
                     break;
                 default:
-                    welcomeContent = "Please upload image file. PNG, JPG or BMP.";
+                    content = "Please upload image file. PNG, JPG or BMP.";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
 
         /// <summary>
@@ -283,29 +283,29 @@ namespace ScreenOCR.Helper
         /// </summary>
         internal static string FindNewVersion(int languageType)
         {
-            string welcomeContent;
+            string content;
             switch (languageType)
             {
                 case 0:
-                    welcomeContent = "Find new version, do you want to update Easy Screen OCR?";
+                    content = "Find new version, do you want to update Easy Screen OCR?";
                     break;
                 case 1:
-                    welcomeContent = "發現新版本。是否需要升級Easy Screen OCR？";
+                    content = "發現新版本。是否需要升級Easy Screen OCR？";
                     break;
                 case 2:
-                    welcomeContent = "新しいバージョン発見！Easy Screen OCRをバージョンアップしますか？";
+                    content = "新しいバージョン発見！Easy Screen OCRをバージョンアップしますか？";
                     break;
                 case 3:
-                    welcomeContent = "새 버전을 찾으세요, Easy Screen OCR을 업데이트하시겠습니까?";
+                    content = "새 버전을 찾으세요, Easy Screen OCR을 업데이트하시겠습니까?";
                     break;
                 case 4:
-                    welcomeContent = "Suchen Sie eine neue Version, möchten Sie Easy Screen OCR aktualisieren?";
+                    content = "Suchen Sie eine neue Version, möchten Sie Easy Screen OCR aktualisieren?";
                     break;
                 default:
-                    welcomeContent = "Find new version, do you want to update Easy Screen OCR?";
+                    content = "Find new version, do you want to update Easy Screen OCR?";
                     break;
             }
-            return welcomeContent;
+            return content;
         }
     }
 }
