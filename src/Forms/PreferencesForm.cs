@@ -165,7 +165,7 @@ namespace ScreenOCR.Forms
 				this.radioBaiOCR.IsChecked = false;
 				return;
 			}
-			if (!(num == "1"))
+			if (num != "1")
 			{
 				return;
 			}
