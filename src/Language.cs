@@ -124,7 +124,7 @@ namespace ScreenOCR
     public class BaiduOCRLanguage
     {
 
-        private static List<OCRLanguages_Bai> translateLanguages;
+        private static List<OCRLanguages_Bai> ocrLanguages;
 
         /// <summary>
         /// 获取百度OCR可识别的语言
@@ -133,9 +133,9 @@ namespace ScreenOCR
         {
             get
             {
-                if (translateLanguages != null)
+                if (ocrLanguages != null)
                 {
-                    return translateLanguages;
+                    return ocrLanguages;
                 }
                 List<OCRLanguages_Bai> result = new List<OCRLanguages_Bai>()
             {
@@ -152,7 +152,7 @@ namespace ScreenOCR
                  new OCRLanguages_Bai(){Name="German",Code="GER"}
             };
 
-                translateLanguages = result;
+                ocrLanguages = result;
                 return result;
             }
         }
